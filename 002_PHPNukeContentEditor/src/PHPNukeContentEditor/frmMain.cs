@@ -8,7 +8,7 @@ namespace PHPNukeContentEditor
 	/// <summary>
 	/// Summary description for frmResults.
 	/// </summary>
-	public class frmResults : System.Windows.Forms.Form
+	public class frmMain : System.Windows.Forms.Form
 	{
 		protected void barStatus_DrawItem(object sender, StatusBarDrawItemEventArgs sbdevent)
 		{
@@ -174,7 +174,7 @@ namespace PHPNukeContentEditor
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmResults));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmMain));
 			this.AxWebBrowser = new AxSHDocVw.AxWebBrowser();
 			this.TbStop = new System.Windows.Forms.ToolBarButton();
 			this.TbSeperator3 = new System.Windows.Forms.ToolBarButton();
@@ -320,7 +320,7 @@ namespace PHPNukeContentEditor
 		private System.Windows.Forms.ToolBarButton TbBack;
 		private System.Windows.Forms.TextBox txtHTML;
 
-		public frmResults()
+		public frmMain()
 		{
 			//
 			// Required for Windows Form Designer support
@@ -568,6 +568,14 @@ namespace PHPNukeContentEditor
 			while (m_bDoneLoading == false && bWaitTillAppChanges != false)
 				//Note this is reset in the DocumentComplete event function
 				Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Entry point; the message loop runs until frmMain closes.
+		/// </summary>
+		public static void Main(string[] args)
+		{
+			Application.Run(new frmMain());
 		}
 
 	}
