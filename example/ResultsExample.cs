@@ -9,6 +9,7 @@ namespace ResultsExample
 	/// </summary>
 	public class ResultsExample
 	{
+		[System.STAThread]
 		public static void Main(string[] args)
 		{
 			PHPNukeContentEditor.frmResults frmResults = new PHPNukeContentEditor.frmResults();

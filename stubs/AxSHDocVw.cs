@@ -10,6 +10,7 @@ namespace AxSHDocVw
 	public delegate void DWebBrowserEvents2_CommandStateChangeEventHandler(object sender, DWebBrowserEvents2_CommandStateChangeEvent e);
 	public delegate void DWebBrowserEvents2_TitleChangeEventHandler(object sender, DWebBrowserEvents2_TitleChangeEvent e);
 	public delegate void DWebBrowserEvents2_DocumentCompleteEventHandler(object sender, DWebBrowserEvents2_DocumentCompleteEvent e);
+	public delegate void DWebBrowserEvents2_NewWindow2EventHandler(object sender, DWebBrowserEvents2_NewWindow2Event e);
 
 	/// <summary>
 	/// The browser control: a plain Control, since Mono's AxHost throws when its handle is created.
@@ -20,6 +21,7 @@ namespace AxSHDocVw
 		public event DWebBrowserEvents2_CommandStateChangeEventHandler CommandStateChange;
 		public event DWebBrowserEvents2_TitleChangeEventHandler TitleChange;
 		public event DWebBrowserEvents2_DocumentCompleteEventHandler DocumentComplete;
+		public event DWebBrowserEvents2_NewWindow2EventHandler NewWindow2;
 
 		public AxWebBrowser()
 		{

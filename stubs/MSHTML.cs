@@ -13,6 +13,11 @@ namespace MSHTML
 	{
 	}
 
+	public interface IHTMLElement
+	{
+		bool contains(IHTMLElement pChild);
+	}
+
 	/// <summary>
 	/// The browser's page; it starts empty, as about:blank leaves it.
 	/// </summary>
@@ -122,6 +127,7 @@ namespace MSHTML
 			{ "label", typeof(HTMLLabelElementClass) },
 			{ "input", typeof(HTMLInputElementClass) },
 			{ "button", typeof(HTMLButtonElementClass) },
+			{ "textarea", typeof(HTMLTextAreaElementClass) },
 			{ "select", typeof(HTMLSelectElementClass) },
 			{ "option", typeof(HTMLOptionElementClass) },
 			{ "noscript", typeof(HTMLNoShowElementClass) },
@@ -140,6 +146,7 @@ namespace MSHTML
 					oClass = typeof(HTMLUnknownElementClass);
 				HTMLElement oElement = (HTMLElement)Activator.CreateInstance(oClass);
 				oElement.innerText = HtmlEntity.DeEntitize(oNode.InnerText);
+				oElement.m_oNode = oNode;
 				m_aNodes.Add(oNode);
 				m_aElements.Add(oElement);
 			}
@@ -172,9 +179,18 @@ namespace MSHTML
 	/// <summary>
 	/// What every element class holds: the text of the element and all inside it.
 	/// </summary>
-	public abstract class HTMLElement
+	public abstract class HTMLElement : IHTMLElement
 	{
 		public string innerText;
+		internal HtmlNode m_oNode;
+
+		/// <summary>
+		/// True when pChild is this element or lies inside it.
+		/// </summary>
+		public bool contains(IHTMLElement pChild)
+		{
+			return ((HTMLElement)pChild).m_oNode.AncestorsAndSelf().Contains(m_oNode);
+		}
 	}
 
 	public class HTMLHtmlElementClass : HTMLElement
@@ -322,6 +338,10 @@ namespace MSHTML
 	}
 
 	public class HTMLButtonElementClass : HTMLElement
+	{
+	}
+
+	public class HTMLTextAreaElementClass : HTMLElement
 	{
 	}
 

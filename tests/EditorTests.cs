@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,6 +32,20 @@ namespace Tests
 
 				txtHTML.Text = "";
 				Assert.Empty(((MSHTML.HTMLDocumentClass)oBrowser.Document).all.Cast<object>());
+			}
+		}
+
+		[Fact]
+		public void SearchSkipsUnlistedElementsAndFindsTheInnermostMatch()
+		{
+			using (Form frm = new PHPNukeContentEditor.frmMain())
+			{
+				frm.Show();
+				frm.Controls["txtHTML"].Text = "<html><body><textarea>notes</textarea><p>Hello <b>world</b></p></body></html>";
+				MethodInfo oSearch = typeof(PHPNukeContentEditor.frmMain).GetMethod("GetControlByInnerText", BindingFlags.Instance | BindingFlags.NonPublic);
+				object oFound = oSearch.Invoke(frm, new object[] { "wor", false, false, "" });
+				Assert.Equal("world", ((MSHTML.HTMLPhraseElementClass)oFound).innerText);
+				Assert.Null(oSearch.Invoke(frm, new object[] { "absent", false, false, "" }));
 			}
 		}
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PHPNukeContentEditor;
 using Xunit;
@@ -79,6 +80,18 @@ namespace Tests
 				frm.Size = new Size(700, 500);
 				Assert.Equal(new Rectangle(8, 8, 700 - 24, 500 - 66), frm.Controls.OfType<AxSHDocVw.AxWebBrowser>().Single().Bounds);
 				Assert.Equal(new Point(700 - 87, 500 - 54), frm.Controls["cmdHide"].Location);
+			}
+		}
+
+		[Fact]
+		public void SearchSkipsUnlistedElementsAndFindsTheInnermostMatch()
+		{
+			using (frmResults frm = NewResults("<html><body><textarea>notes</textarea><p>Hello <b>world</b></p></body></html>"))
+			{
+				MethodInfo oSearch = typeof(frmResults).GetMethod("GetControlByInnerText", BindingFlags.Instance | BindingFlags.NonPublic);
+				object oFound = oSearch.Invoke(frm, new object[] { "wor", false, false, "" });
+				Assert.Equal("world", ((MSHTML.HTMLPhraseElementClass)oFound).innerText);
+				Assert.Null(oSearch.Invoke(frm, new object[] { "absent", false, false, "" }));
 			}
 		}
 	}

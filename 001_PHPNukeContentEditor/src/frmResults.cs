@@ -81,6 +81,7 @@ namespace PHPNukeContentEditor
 			this.AxWebBrowser.CommandStateChange += new AxSHDocVw.DWebBrowserEvents2_CommandStateChangeEventHandler(this.AxWebBrowser_CommandStateChange);
 			this.AxWebBrowser.TitleChange += new AxSHDocVw.DWebBrowserEvents2_TitleChangeEventHandler(this.AxWebBrowser_TitleChange);
 			this.AxWebBrowser.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.AxWebBrowser_DocumentComplete);
+			this.AxWebBrowser.NewWindow2 += new AxSHDocVw.DWebBrowserEvents2_NewWindow2EventHandler(this.AxWebBrowser_NewWindow2);
 			// 
 			// TbStop
 			// 
@@ -436,8 +437,8 @@ namespace PHPNukeContentEditor
 
 		/// <summary>
 		/// Looks up an element by name or id first. Failing that, it walks every element in
-		/// document order and returns the first one whose inner text matches. Returns null if
-		/// nothing matches.
+		/// document order and returns the first one whose inner text matches, or the innermost
+		/// match inside it. Returns null if nothing matches.
 		/// </summary>
 		private object GetControlByInnerText(string sInnerText, bool bCheckTableCells, bool bExactMatchRequired, string sLimitToClass)
 		{
@@ -675,10 +676,9 @@ namespace PHPNukeContentEditor
 							sGotInnerText = oOption.innerText;
 							break;
 						default:
-							// Any element type not listed above aborts the whole search with an
-							// exception rather than being skipped. Pages that contain other
-							// element kinds need a case added here.
-							throw new Exception("Unable to identify type <" + o.GetType().ToString() + ">");
+							// Any element type not listed above is skipped, and the search goes on
+							// with the next element.
+							continue;
 					}
 					// Check type -- Limit seach to specified type
 					if ((sLimitToClass == "") || (sLimitToClass.ToUpper() == sType)) 
@@ -690,9 +690,12 @@ namespace PHPNukeContentEditor
 							// when bExactMatchRequired is false. An element whose text is null can
 							// match only a null search string. The sLimitToClass filter is
 							// compared against the upper-cased type name, so
-							// "mshtml.HTMLSpanElementClass" limits the search to spans.
+							// "mshtml.HTMLSpanElementClass" limits the search to spans. Containers
+							// come before their contents, so a later match inside the one found
+							// replaces it, and the first match outside it ends the search.
+							if (oButton != null && !((MSHTML.IHTMLElement)oButton).contains((MSHTML.IHTMLElement)o))
+								break;
 							oButton = o;
-							break;
 						}
 					}
 				}

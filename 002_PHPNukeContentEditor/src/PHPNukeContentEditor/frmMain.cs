@@ -205,6 +205,7 @@ namespace PHPNukeContentEditor
 			this.AxWebBrowser.CommandStateChange += new AxSHDocVw.DWebBrowserEvents2_CommandStateChangeEventHandler(this.AxWebBrowser_CommandStateChange);
 			this.AxWebBrowser.TitleChange += new AxSHDocVw.DWebBrowserEvents2_TitleChangeEventHandler(this.AxWebBrowser_TitleChange);
 			this.AxWebBrowser.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.AxWebBrowser_DocumentComplete);
+			this.AxWebBrowser.NewWindow2 += new AxSHDocVw.DWebBrowserEvents2_NewWindow2EventHandler(this.AxWebBrowser_NewWindow2);
 			// 
 			// TbStop
 			// 
@@ -348,6 +349,11 @@ namespace PHPNukeContentEditor
 			object o = 0;
 			object name="";
 
+			// A change made while the blank page loads is left to the call that waits for it, which
+			// writes the text as it is once the page has loaded.
+			if (m_bDoneLoading == false)
+				return;
+
 			// Every change to the text reloads the whole page, so a wait cursor covers the
 			// blocking reload.
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -405,8 +411,9 @@ namespace PHPNukeContentEditor
 
 
 		/// <summary>
-		/// Returns the first element matching sInnerText, or null. sLimitToClass is either empty or
-		/// a full type name such as mshtml.HTMLAnchorElementClass, compared without regard to case.
+		/// Returns the first element matching sInnerText, or the innermost match inside it, or null.
+		/// sLimitToClass is either empty or a full type name such as mshtml.HTMLAnchorElementClass,
+		/// compared without regard to case.
 		/// </summary>
 		private object GetControlByInnerText(string sInnerText, bool bCheckTableCells, bool bExactMatchRequired, string sLimitToClass)
 		{
@@ -426,8 +433,7 @@ namespace PHPNukeContentEditor
 				foreach(object o in d.all)
 				{
 					// Upper-cased so the names below match whether the type is reported under
-					// MSHTML or mshtml. Any element type missing from the list throws and ends the
-					// whole search.
+					// MSHTML or mshtml. Any element type missing from the list is skipped.
 					className=(o.GetType().ToString()).ToUpper();
 
 					if (className=="MSHTML.HTMLCommentElementClass".ToUpper())
@@ -520,7 +526,7 @@ namespace PHPNukeContentEditor
 					else if (className=="mshtml.HTMLOptionElementClass".ToUpper())
 						sText = ((MSHTML.HTMLOptionElementClass)o).innerText;
 					else  
-						throw new Exception("Unable to identify type <" + o.GetType().ToString() + ">");
+						continue;
 					
 					// Without bCheckTableCells a table cell's text is taken as empty.
 					if (sLimitToClass == "" || sLimitToClass.ToUpper() == className)
@@ -528,19 +534,19 @@ namespace PHPNukeContentEditor
 						// Exact equality always matches; a substring match counts only when
 						// bExactMatchRequired is false, and IndexOf is case-sensitive. Example:
 						// "Log" finds an element whose text is "Login" only when an exact match is
-						// not required. Without exact matching, an empty sInnerText matches the
-						// first element considered.
+						// not required. Without exact matching, an empty sInnerText matches every
+						// element considered.
 						if (sInnerText == sText ||
 							sText != null && (sText.IndexOf(sInnerText) != -1 && !bExactMatchRequired || sInnerText == sText )
 							)
 						{
 							// all lists elements in document order with containers before their
-							// contents, and the HTML and BODY text holds the whole page, so a
-							// substring search without sLimitToClass returns the outermost element
-							// containing the text.
+							// contents, and the HTML and BODY text holds the whole page, so a later
+							// match inside the one found replaces it, and the first match outside it
+							// ends the search.
+							if (objToFind != null && !((MSHTML.IHTMLElement)objToFind).contains((MSHTML.IHTMLElement)o))
+								break;
 							objToFind = o;
-							
-							break;
 						}
 					}
 				}
@@ -573,6 +579,7 @@ namespace PHPNukeContentEditor
 		/// <summary>
 		/// Entry point; the message loop runs until frmMain closes.
 		/// </summary>
+		[STAThread]
 		public static void Main(string[] args)
 		{
 			Application.Run(new frmMain());

@@ -110,6 +110,7 @@ namespace ValriTra
 		/// <summary>
 		/// Entry point; the message loop runs until frmMain closes.
 		/// </summary>
+		[System.STAThread]
 		public static void Main(string[] args) 
 		{
 			Application.Run(new frmMain());
