@@ -134,7 +134,6 @@ namespace MSHTML
 			{ "#comment", typeof(HTMLCommentElementClass) },
 		};
 
-		private List<HtmlNode> m_aNodes = new List<HtmlNode>();
 		private List<HTMLElement> m_aElements = new List<HTMLElement>();
 
 		internal HTMLElementCollection(HtmlNode oRoot)
@@ -147,7 +146,6 @@ namespace MSHTML
 				HTMLElement oElement = (HTMLElement)Activator.CreateInstance(oClass);
 				oElement.innerText = HtmlEntity.DeEntitize(oNode.InnerText);
 				oElement.m_oNode = oNode;
-				m_aNodes.Add(oNode);
 				m_aElements.Add(oElement);
 			}
 		}
@@ -159,12 +157,12 @@ namespace MSHTML
 		public object item(object name, object index)
 		{
 			int nSkip = Convert.ToInt32(index);
-			for (int i = 0; i < m_aNodes.Count; i++)
+			foreach (HTMLElement oElement in m_aElements)
 			{
-				if (name.Equals(m_aNodes[i].GetAttributeValue("id", null)) || name.Equals(m_aNodes[i].GetAttributeValue("name", null)))
+				if (name.Equals(oElement.m_oNode.GetAttributeValue("id", null)) || name.Equals(oElement.m_oNode.GetAttributeValue("name", null)))
 				{
 					if (nSkip-- == 0)
-						return m_aElements[i];
+						return oElement;
 				}
 			}
 			return null;
