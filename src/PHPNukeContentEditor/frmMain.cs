@@ -99,8 +99,7 @@ namespace PHPNukeContentEditor
 
 		protected void AxWebBrowser_NavigateComplete2(object sender, AxSHDocVw.DWebBrowserEvents2_NavigateComplete2Event e)
 		{
-			object obj = AxWebBrowser.Document;
-			MSHTML.IHTMLDocument4 doc = (MSHTML.IHTMLDocument4) obj;
+			MSHTML.IHTMLDocument4 doc = (MSHTML.IHTMLDocument4) AxWebBrowser.Document;
 		}
 
 		protected void AxWebBrowser_FileDownload(object sender, AxSHDocVw.DWebBrowserEvents2_FileDownloadEvent e)
@@ -327,10 +326,9 @@ namespace PHPNukeContentEditor
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			((System.ComponentModel.ISupportInitialize)(this.AxWebBrowser)).BeginInit();
 			this.AxWebBrowser.BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.AxWebBrowser)).
-				EndInit();
+			this.AxWebBrowser.BeginInit();
+			this.AxWebBrowser.EndInit();
 			this.AxWebBrowser.RegisterAsBrowser=true;
 			//This line allows web pages to recieve .droptarget event
 			this.AxWebBrowser.RegisterAsDropTarget=true;
@@ -346,8 +344,6 @@ namespace PHPNukeContentEditor
 		private void txtHTML_TextChanged(object sender, System.EventArgs e)
 		{
 			MSHTML.HTMLDocumentClass d = null;
-			object o = 0;
-			object name="";
 
 			// A change made while the blank page loads is left to the call that waits for it, which
 			// writes the text as it is once the page has loaded.

@@ -32,7 +32,7 @@ namespace PHPNukeContentEditor
 		public frmResults()
 		{
 			InitializeComponent();
-			((System.ComponentModel.ISupportInitialize)(this.AxWebBrowser)).BeginInit();
+			AxWebBrowser.BeginInit();
 			AxWebBrowser.BeginInit();
 			AxWebBrowser.EndInit();
 			AxWebBrowser.RegisterAsBrowser = true;
@@ -326,10 +326,8 @@ namespace PHPNukeContentEditor
 
 		protected void AxWebBrowser_NavigateComplete2(object sender, AxSHDocVw.DWebBrowserEvents2_NavigateComplete2Event e)
 		{
-			object oHTMLDoc;
 			MSHTML.IHTMLDocument4 oDoc;
-			oHTMLDoc = AxWebBrowser.Document;
-			oDoc = (MSHTML.IHTMLDocument4)oHTMLDoc;
+			oDoc = (MSHTML.IHTMLDocument4)AxWebBrowser.Document;
 		}
 
 		protected void AxWebBrowser_FileDownload(object sender, AxSHDocVw.DWebBrowserEvents2_FileDownloadEvent e)
@@ -420,7 +418,7 @@ namespace PHPNukeContentEditor
 			object oButton;
 			dteStart = DateTime.Now;
 			oButton = null;
-			dteEnd = dteStart.AddMinutes((double)nNumMinutesToWait);
+			dteEnd = dteStart.AddMinutes(nNumMinutesToWait);
 			while (oButton == null && dteEnd > DateTime.Now)
 			{
 				oButton = GetControlByInnerText(sInnerText, bCheckTableCells, bExactMatchRequired, sLimitToClass);
