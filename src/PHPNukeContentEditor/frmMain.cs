@@ -6,7 +6,7 @@ using MSHTML;
 namespace PHPNukeContentEditor  
 {
 	/// <summary>
-	/// Summary description for frmResults.
+	/// Summary description for frmMain.
 	/// </summary>
 	public class frmMain : System.Windows.Forms.Form
 	{
@@ -139,10 +139,10 @@ namespace PHPNukeContentEditor
 			{
 				// OLECMDF_SUPPORTED (1) plus OLECMDF_ENABLED (2) gives 3; a command counts as
 				// available only when QueryStatusWB reports exactly those two flags and no others.
-				int nCutCopyPasteEnableValue = 
+				int nCommandEnableValue = 
 					Convert.ToInt32(SHDocVw.OLECMDF.OLECMDF_SUPPORTED)+
 					Convert.ToInt32(SHDocVw.OLECMDF.OLECMDF_ENABLED);
-				bool bEnabled = (nCutCopyPasteEnableValue.Equals(
+				bool bEnabled = (nCommandEnableValue.Equals(
 					(int)AxWebBrowser.QueryStatusWB(
 						SHDocVw.OLECMDID.OLECMDID_REFRESH)));
 				// The status of Refresh also decides Mail and Edit; they are not queried on their
@@ -153,7 +153,7 @@ namespace PHPNukeContentEditor
 
 				// Stop is usable only while the browser is still busy loading.
 				this.TbStop.Enabled = AxWebBrowser.Busy;
-				this.TbPrint.Enabled = (nCutCopyPasteEnableValue.Equals(
+				this.TbPrint.Enabled = (nCommandEnableValue.Equals(
 					(int)AxWebBrowser.QueryStatusWB(
 					SHDocVw.OLECMDID.OLECMDID_PRINT)));
 			} 

@@ -415,22 +415,22 @@ namespace PHPNukeContentEditor
 			DateTime dteEnd;
 			DateTime dteStart;
 			int k;
-			object oButton;
+			object oControl;
 			dteStart = DateTime.Now;
-			oButton = null;
+			oControl = null;
 			dteEnd = dteStart.AddMinutes(nNumMinutesToWait);
-			while (oButton == null && dteEnd > DateTime.Now)
+			while (oControl == null && dteEnd > DateTime.Now)
 			{
-				oButton = GetControlByInnerText(sInnerText, bCheckTableCells, bExactMatchRequired, sLimitToClass);
+				oControl = GetControlByInnerText(sInnerText, bCheckTableCells, bExactMatchRequired, sLimitToClass);
 				// Pumps up to 50 messages between lookups so the page can keep loading and the UI
 				// stays responsive. It stops pumping as soon as an element is found.
 				for (k = 0; k < 50; k++)
 				{
 					Application.DoEvents();
-					if (oButton != null) break;
+					if (oControl != null) break;
 				}
 			}
-			return oButton;
+			return oControl;
 		}
 
 		/// <summary>
@@ -440,7 +440,7 @@ namespace PHPNukeContentEditor
 		/// </summary>
 		private object GetControlByInnerText(string sInnerText, bool bCheckTableCells, bool bExactMatchRequired, string sLimitToClass)
 		{
-			object oButton;
+			object oControl;
 			string sType;
 			string sGotInnerText;
 			MSHTML.HTMLDocumentClass oDoc;
@@ -470,7 +470,7 @@ namespace PHPNukeContentEditor
 			MSHTML.HTMLNoShowElementClass oNoShow;
 			MSHTML.HTMLPhraseElementClass oPhrase;
 			MSHTML.HTMLAnchorElementClass oAnchor;
-			MSHTML.HTMLButtonElementClass oButtonShow;
+			MSHTML.HTMLButtonElementClass oButton;
 			MSHTML.HTMLBaseElementClass oBase;
 			MSHTML.HTMLFieldSetElementClass oFieldSet;
 			MSHTML.HTMLFontElementClass oFont;
@@ -489,9 +489,9 @@ namespace PHPNukeContentEditor
 			oDoc = (MSHTML.HTMLDocumentClass) AxWebBrowser.Document;
 			// Lookup by name/id happens before any text matching, so an element named like the
 			// search text wins over one that contains it.
-			oButton = oDoc.all.item(sInnerText, 0);
+			oControl = oDoc.all.item(sInnerText, 0);
 			// Try matching an element by type and innerText
-			if (oButton == null)
+			if (oControl == null)
 			{
 				foreach (object o in oDoc.all)
 				{
@@ -614,8 +614,8 @@ namespace PHPNukeContentEditor
 							sGotInnerText = oAnchor.innerText;
 							break;
 						case "MSHTML.HTMLBUTTONELEMENTCLASS":
-							oButtonShow = (MSHTML.HTMLButtonElementClass) o;
-							sGotInnerText = oButtonShow.innerText;
+							oButton = (MSHTML.HTMLButtonElementClass) o;
+							sGotInnerText = oButton.innerText;
 							break;
 						case "MSHTML.HTMLBASEELEMENTCLASS":
 							oBase = (MSHTML.HTMLBaseElementClass) o;
@@ -691,14 +691,14 @@ namespace PHPNukeContentEditor
 							// "mshtml.HTMLSpanElementClass" limits the search to spans. Containers
 							// come before their contents, so a later match inside the one found
 							// replaces it, and the first match outside it ends the search.
-							if (oButton != null && !((MSHTML.IHTMLElement)oButton).contains((MSHTML.IHTMLElement)o))
+							if (oControl != null && !((MSHTML.IHTMLElement)oControl).contains((MSHTML.IHTMLElement)o))
 								break;
-							oButton = o;
+							oControl = o;
 						}
 					}
 				}
 			}
-			return oButton;
+			return oControl;
 		}
 
 		private void Navigate(string sURL)
